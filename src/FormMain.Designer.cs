@@ -5,11 +5,11 @@ namespace dummyReader
 {
     partial class FormMain
     {
-        private const string URL_PLAYERS = "https://api.tournament-feed.example/{0}/players/{1}";
-        private const string URL_ROUNDS = "https://api.tournament-feed.example/{0}/rounds/{1}";
-        private const string URL_BRACKETS = "https://api.tournament-feed.example/{0}/brackets/{1}";
-        private const string URL_MATCH = "https://api.tournament-feed.example/{0}/matches/{1}";
-        private const string URL_STANDINGS = "https://api.tournament-feed.example/{0}/standings/{1}";
+        private string URL_PLAYERS { get { return Globals.FeedURL + "/{0}/players/{1}"; } }
+        private string URL_ROUNDS { get { return Globals.FeedURL + "/{0}/rounds/{1}"; } }
+        private string URL_BRACKETS { get { return Globals.FeedURL + "/{0}/brackets/{1}"; } }
+        private string URL_MATCH { get { return Globals.FeedURL + "/{0}/matches/{1}"; } }
+        private string URL_STANDINGS { get { return Globals.FeedURL + "/{0}/standings/{1}"; } }
 
         private class Team
         {

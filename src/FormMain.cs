@@ -422,8 +422,8 @@ namespace dummyReader
 
         /// <summary>
         /// Fills the dictionary keyed by feed player id. Player.id holds the feed id until
-        /// UpdatePlayers replaces it with the team row id. Any download or parse error is logged
-        /// and returns false.
+        /// UpdatePlayers replaces it with the team row id. Any download or parse error is logged,
+        /// reported through m_errMsg, and returns false.
         /// </summary>
         private bool GetPlayers(string league, string leagueURL, Dictionary<int, Player> players)
         {
@@ -471,6 +471,7 @@ namespace dummyReader
             }
             catch (Exception ex)
             {
+                m_errMsg = ex.Message;
                 ErrorLog.Log(ErrorLogType.Error, "GetPlayers(): " + ex.Message);
                 return false;
             }
@@ -599,8 +600,8 @@ namespace dummyReader
                 {
                     rdr.Close();
                     // The league code doubles as its name. hubID is the one chosen in the content
-                    // group box.
-                    m_dbCommand.CommandText = string.Format("INSERT INTO league (code, name, hubID) VALUES ('{0}', '{0}', {1})", league, hubID);
+                    // group box, written as NULL for "Global".
+                    m_dbCommand.CommandText = string.Format("INSERT INTO league (code, name, hubID) VALUES ('{0}', '{0}', {1})", league, hubID == null ? "NULL" : hubID.ToString());
                     m_dbCommand.ExecuteNonQuery();
                     leagueID = (int)m_dbCommand.LastInsertedId;
                     foreach (var kv in players)
@@ -757,9 +758,9 @@ namespace dummyReader
                                 string vscore = rdr.GetString(3);
                                 string hscore = rdr.GetString(4);
                                 // A stored score is either a plain number or has the form "N(M)".
-                                // A plain "3" sets both score and goals to 3. For "2(1)", the
-                                // number before the bracket goes to vscore and the bracketed
-                                // number goes to vgoals. Any part that does not parse stays 0.
+                                // A plain "3" sets both score and goals to 3. "2(1)" is 2 goals
+                                // and 1 shootout win, so vgoals is 2 and vscore, the match score,
+                                // is 3. Any part that does not parse stays 0.
                                 if (int.TryParse(vscore, out s.vscore))
                                     s.vgoals = s.vscore;
                                 else
@@ -767,8 +768,9 @@ namespace dummyReader
                                     string[] vparts = vscore.Split('(');
                                     if (vparts.Length == 2)
                                     {
-                                        int.TryParse(vparts[0], out s.vscore);
-                                        int.TryParse(vparts[1].Replace(")", string.Empty), out s.vgoals);
+                                        int.TryParse(vparts[0], out s.vgoals);
+                                        int.TryParse(vparts[1].Replace(")", string.Empty), out s.vscore);
+                                        s.vscore += s.vgoals;
                                     }
                                 }
                                 if (int.TryParse(hscore, out s.hscore))
@@ -778,8 +780,9 @@ namespace dummyReader
                                     string[] hparts = hscore.Split('(');
                                     if (hparts.Length == 2)
                                     {
-                                        int.TryParse(hparts[0], out s.hscore);
-                                        int.TryParse(hparts[1].Replace(")", string.Empty), out s.hgoals);
+                                        int.TryParse(hparts[0], out s.hgoals);
+                                        int.TryParse(hparts[1].Replace(")", string.Empty), out s.hscore);
+                                        s.hscore += s.hgoals;
                                     }
                                 }
                                 s.vplayerid = rdr.GetInt32(5);
@@ -902,10 +905,10 @@ namespace dummyReader
                                             players[s.hplayerid].WL += "L";
                                             players[s.vplayerid].WL += "W";
                                         }
-                                        players[s.hplayerid].GF += s.hscore;
-                                        players[s.hplayerid].GA += s.vscore;
-                                        players[s.vplayerid].GF += s.vscore;
-                                        players[s.vplayerid].GA += s.hscore;
+                                        players[s.hplayerid].GF += s.hgoals;
+                                        players[s.hplayerid].GA += s.vgoals;
+                                        players[s.vplayerid].GF += s.vgoals;
+                                        players[s.vplayerid].GA += s.hgoals;
                                         continue;
                                     }
                                 }
@@ -1315,13 +1318,13 @@ namespace dummyReader
                                         }
                                         if (players.ContainsKey(s.hplayerid))
                                         {
-                                            players[s.hplayerid].GF += s.hscore;
-                                            players[s.hplayerid].GA += s.vscore;
+                                            players[s.hplayerid].GF += s.hgoals;
+                                            players[s.hplayerid].GA += s.vgoals;
                                         }
                                         if (players.ContainsKey(s.vplayerid))
                                         {
-                                            players[s.vplayerid].GF += s.vscore;
-                                            players[s.vplayerid].GA += s.hscore;
+                                            players[s.vplayerid].GF += s.vgoals;
+                                            players[s.vplayerid].GA += s.hgoals;
                                         }
                                         continue;
                                     }
@@ -1956,8 +1959,9 @@ namespace dummyReader
                                             string[] vparts = vscore.Split('(');
                                             if (vparts.Length == 2)
                                             {
-                                                int.TryParse(vparts[0], out s.vscore);
-                                                int.TryParse(vparts[1].Replace(")", string.Empty), out s.vgoals);
+                                                int.TryParse(vparts[0], out s.vgoals);
+                                                int.TryParse(vparts[1].Replace(")", string.Empty), out s.vscore);
+                                                s.vscore += s.vgoals;
                                             }
                                         }
                                         if (int.TryParse(hscore, out s.hscore))
@@ -1967,8 +1971,9 @@ namespace dummyReader
                                             string[] hparts = hscore.Split('(');
                                             if (hparts.Length == 2)
                                             {
-                                                int.TryParse(hparts[0], out s.hscore);
-                                                int.TryParse(hparts[1].Replace(")", string.Empty), out s.hgoals);
+                                                int.TryParse(hparts[0], out s.hgoals);
+                                                int.TryParse(hparts[1].Replace(")", string.Empty), out s.hscore);
+                                                s.hscore += s.hgoals;
                                             }
                                         }
                                         s.vplayerid = rdr.GetInt32(5);

@@ -24,6 +24,7 @@ namespace dummyReader
         public static string MySQLPassword = string.Empty;
         public static int MySQLPort = 3306;
         public static string FlowURL = string.Empty;
+        public static string FeedURL = "https://api.tournament-feed.example";
         public static string contentGroup = "Global";
         public static bool enabled = true;
 

@@ -63,7 +63,7 @@ namespace dummyReader.Tests
                 { "readMatchStats", "False" }, { "useSeatAsTeamCode", "False" }, { "hasSwiss", "False" },
                 { "roundNames", "" }, { "MySQLServer", "127.0.0.1" }, { "DatabaseName", "chameleon" },
                 { "MySQLUserid", "dummyreader" }, { "MySQLPassword", "dummyreader" }, { "MySQLPort", "3306" },
-                { "FlowURL", "" }, { "contentGroup", "Global" }, { "enabled", "True" }
+                { "FlowURL", "" }, { "FeedURL", "" }, { "contentGroup", "Global" }, { "enabled", "True" }
             };
             foreach (string line in lines)
                 settings[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
@@ -90,6 +90,18 @@ namespace dummyReader.Tests
         public static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Clicks Read Now and waits for the pass to end; returns the status text.
+        /// </summary>
+        public static string ReadNow(FormMain form)
+        {
+            Button button = Find<Button>(form, "buttonReadNow");
+            Assert.True(button.Enabled);
+            button.PerformClick();
+            WaitFor(() => button.Enabled);
+            return Find<TextBox>(form, "textBoxStatus").Text;
         }
 
         public static ToolStripItem MenuItem(Form form, string name)
@@ -140,6 +152,24 @@ namespace dummyReader.Tests
                 conn.Open();
                 return cmd.ExecuteScalar();
             }
+        }
+
+        public static string TeamTag(int player, string key)
+        {
+            return (string)Scalar(string.Format("SELECT G.value FROM team_tag G JOIN team T ON G.teamID = T.ID WHERE T.datafeedID = {0} AND G.key = '{1}'", player, key));
+        }
+
+        /// <summary>
+        /// "gamestate h-v" of the match's score.
+        /// </summary>
+        public static string Score(int match)
+        {
+            return (string)Scalar(string.Format("SELECT CONCAT(gamestate, ' ', hscore, '-', vscore) FROM score WHERE datafeedID = {0}", match));
+        }
+
+        public static string ScoreTag(int match, string key)
+        {
+            return (string)Scalar(string.Format("SELECT G.value FROM score_tag G JOIN score S ON G.scoreID = S.ID WHERE S.datafeedID = {0} AND G.key = '{1}'", match, key));
         }
 
         public static void Sql(string sql)
