@@ -9,7 +9,7 @@ namespace dummyReader.Tests
     public class StartTests
     {
         [Fact]
-        public void Start_FillsTheFormFromSavedSettings_AndExitSavesThem()
+        public void Start_FillsTheFormFromTheSavedSettings()
         {
             Ui.Run(() =>
             {
@@ -42,13 +42,35 @@ namespace dummyReader.Tests
                 Assert.Equal("Datafeed Inactive", Ui.Scalar("SELECT message FROM agent_status WHERE module='Sports'"));
                 Assert.Contains("Application Launched", File.ReadAllText(ErrorLog.CurrentLogFile));
 
-                grid[1, 3].Value = "Grand Final";
-                form.Close();
+            });
+        }
 
+        [Fact]
+        public void Exit_SavesTheSettingsAndRoundNames()
+        {
+            Ui.Run(() =>
+            {
+                Ui.ResetDatabase();
+                Ui.WriteSettings("roundNames=Quarterfinals|Semifinals|Final|");
+                FormMain form = Ui.Open();
+
+                // A new interval restarts the countdown and is saved at once.
+                Ui.Find<NumericUpDown>(form, "numericUpDownDatafeedInterval").Value = 9;
+                Assert.Equal("9:00", Ui.Find<TextBox>(form, "textBoxClock").Text);
+                Assert.Equal("9", Ui.ReadSettings()["clockInterval"]);
+
+                Ui.Find<TextBox>(form, "textBoxEventID").Text = "ev-7";
+                Ui.Find<CheckBox>(form, "checkBoxReadPS4").Checked = true;
+                Ui.Find<CheckBox>(form, "checkBoxHasSwiss").Checked = true;
+                Ui.Find<DataGridView>(form, "gridRoundNames")[1, 3].Value = "Grand Final";
+                Ui.MenuItem(form, "exitToolStripMenuItem").PerformClick();
+
+                Assert.True(form.IsDisposed);
                 var saved = Ui.ReadSettings();
                 Assert.Equal("Quarterfinals|Semifinals|Final|Grand Final|" + new string('|', 28), saved["roundNames"]);
-                Assert.Equal("7", saved["clockInterval"]);
-                Assert.Equal("South Hub", saved["contentGroup"]);
+                Assert.Equal("ev-7", saved["eventID"]);
+                Assert.Equal("True", saved["readPS4"]);
+                Assert.Equal("True", saved["hasSwiss"]);
                 Assert.Equal("Application Closed", Ui.Scalar("SELECT message FROM agent_status WHERE module='Sports'"));
             });
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,6 +21,11 @@ namespace dummyReader.Tests
     static class Ui
     {
         public const string ConnectionString = "server=127.0.0.1;database=chameleon;user id=dummyreader;password=dummyreader";
+        /// <summary>
+        /// The program's name and version, as Application gives them to FormMain.
+        /// </summary>
+        public static readonly string Product = typeof(FormMain).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+        public static readonly string Version = typeof(FormMain).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
         private static readonly BlockingCollection<Action> m_queue = new BlockingCollection<Action>();
 
         static Ui()
@@ -106,7 +112,7 @@ namespace dummyReader.Tests
 
         public static ToolStripItem MenuItem(Form form, string name)
         {
-            return form.MainMenuStrip.Items.Find(name, true).Single();
+            return form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == name);
         }
 
         public static void WaitFor(Func<bool> done)
@@ -142,6 +148,24 @@ namespace dummyReader.Tests
                 action();
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Puts a script of this name first on PATH that records each call's arguments in
+        /// name.called; returns the script's path.
+        /// </summary>
+        public static string Recorder(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dummyReader.Tests", "bin");
+            string script = Path.Combine(dir, name);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> \"$0.called\"\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            File.Delete(script + ".called");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(dir))
+                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            return script;
         }
 
         public static object Scalar(string sql)

@@ -1,7 +1,6 @@
 // Stand-in for the maker's BLSoft library (not served by any registry): the members dummyReader
 // calls, written from those calls. Keeps one log file a day in the user's application data folder.
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
@@ -71,14 +70,7 @@ namespace BLSoft
         /// </summary>
         public static void ShowCurrentLog()
         {
-            try
-            {
-                Process.Start(CurrentLogFile);
-            }
-            catch (Exception ex)
-            {
-                Log("ShowCurrentLog(): " + ex.Message);
-            }
+            Utilities.StartProcess(CurrentLogFile);
         }
     }
 }

@@ -27,18 +27,19 @@ namespace BLSoft
         }
 
         /// <summary>
-        /// Opens the page with the desktop's browser. Without one the failure is logged.
+        /// Opens the page or file with the desktop's opener, xdg-open. Without one the failure is
+        /// logged.
         /// </summary>
-        private static void StartProcess(string url)
+        internal static void StartProcess(string target)
         {
             try
             {
-                ErrorLog.Log("Opening " + url);
-                Process.Start(url);
+                ErrorLog.Log("Opening " + target);
+                Process.Start("xdg-open", string.Format("\"{0}\"", target));
             }
             catch (Exception ex)
             {
-                ErrorLog.Log(string.Format("Could not open {0}: {1}", url, ex.Message));
+                ErrorLog.Log(string.Format("Could not open {0}: {1}", target, ex.Message));
             }
         }
     }
