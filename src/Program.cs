@@ -11,8 +11,6 @@ namespace dummyReader
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FormMain());
         }
     }

@@ -20,7 +20,7 @@ namespace BLSoft
         /// <summary>
         /// The folder of the daily logs: Logs under the product's folder in application data.
         /// </summary>
-        public static string LogFolder
+        private static string LogFolder
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName, "Logs"); }
         }
