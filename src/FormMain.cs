@@ -242,7 +242,7 @@ namespace dummyReader
             m_dbOK = ok;
             if (ok)
             {
-                m_agentStatus = new ReaderUtils.AgentStatus(Globals.MySQLServer, 3306, Globals.DatabaseName, Globals.MySQLUserid, Globals.MySQLPassword);
+                m_agentStatus = new ReaderUtils.AgentStatus(Globals.MySQLServer, Globals.MySQLPort, Globals.DatabaseName, Globals.MySQLUserid, Globals.MySQLPassword);
                 m_agentStatus.ModuleName = "Sports";
                 if (Globals.enabled)
                     m_agentStatus.HeartBeat(true, "Datafeed Active", Globals.clockInterval);
@@ -620,6 +620,8 @@ namespace dummyReader
 
                         m_dbCommand.CommandText = string.Format("INSERT INTO team_tag (teamID, `key`, `value`, `type`) VALUES ({0}, 'seat', '{1}', 'text')", newID, MySqlHelper.EscapeString(kv.Value.seat));
                         m_dbCommand.ExecuteNonQuery();
+                        m_dbCommand.CommandText = string.Format("INSERT INTO team_tag (teamID, `key`, `value`, `type`) VALUES ({0}, 'teamName', '{1}', 'text')", newID, MySqlHelper.EscapeString(kv.Value.teamName));
+                        m_dbCommand.ExecuteNonQuery();
                         m_dbCommand.CommandText = string.Format("INSERT INTO team_tag (teamID, `key`, `value`, `type`) VALUES ({0}, 'console', '{1}', 'text')", newID, console);
                         m_dbCommand.ExecuteNonQuery();
                         m_dbCommand.CommandText = string.Format("INSERT INTO team_tag (teamID, `key`, `value`, `type`) VALUES ({0}, 'wins', '{1}', 'number')", newID, 0);
@@ -716,7 +718,7 @@ namespace dummyReader
                 string url = string.Empty;
                 int leagueID = 0;
 
-                m_dbCommand.CommandText = string.Format("SELECT ID FROM league WHERE code='{0}'", league);
+                m_dbCommand.CommandText = string.Format("SELECT ID FROM league WHERE code='{0}'{1}", league, hubClause);
                 MySqlDataReader rdr = m_dbCommand.ExecuteReader();
                 if (rdr.HasRows)
                 {
@@ -926,6 +928,7 @@ namespace dummyReader
                                     {
                                         m_errMsg = ex1.Message;
                                         ErrorLog.Log(ErrorLogType.ErrorAndFeedback, "ReadFeed() - match: " + m_errMsg);
+                                        continue;
                                     }
                                 }
                                 JObject j2 = JObject.Parse(json);
@@ -1341,6 +1344,7 @@ namespace dummyReader
                                     {
                                         m_errMsg = ex1.Message;
                                         ErrorLog.Log(ErrorLogType.ErrorAndFeedback, "ReadFeed() - match: " + m_errMsg);
+                                        continue;
                                     }
                                 }
                                 // Same player checks and h/v mapping as in the Swiss section.
@@ -1913,7 +1917,7 @@ namespace dummyReader
                 {
                     int leagueID = 0;
 
-                    m_dbCommand.CommandText = string.Format("SELECT ID FROM league WHERE code='{0}'", l);
+                    m_dbCommand.CommandText = string.Format("SELECT ID FROM league WHERE code='{0}'{1}", l, hubClause);
                     MySqlDataReader rdr = m_dbCommand.ExecuteReader();
                     if (rdr.HasRows)
                     {
@@ -1922,7 +1926,7 @@ namespace dummyReader
                     }
                     rdr.Close();
                     if (leagueID == 0)
-                        return;
+                        continue;
 
                     //
                     // get games so far
@@ -1998,6 +2002,7 @@ namespace dummyReader
                             {
                                 ErrorLog.Log(ErrorLogType.Error, ex.Message);
                                 m_errMsg = ex.Message;
+                                continue;
                             }
                         }
                         JObject matchJSON = JObject.Parse(json);

@@ -34,6 +34,13 @@ namespace dummyReader.Tests
                     Assert.EndsWith("Feed read successfully.", Ui.ReadNow(form));
                     Assert.Equal("Final 3-1", Ui.Score(1001));
                     Assert.Equal("1-0", Ui.ScoreTag(1001, "hrecord"));
+
+                    // PS4 was never read: it is skipped, and XBOX is still audited.
+                    playPause.PerformClick();
+                    Ui.Find<CheckBox>(form, "checkBoxReadPS4").Checked = true;
+                    Ui.Sql("UPDATE score SET hscore = '5' WHERE datafeedID = 1001");
+                    Assert.Equal(new[] { question }, Ui.Answering(DialogResult.No, audit.PerformClick));
+                    Assert.Equal(Cursors.Default, form.Cursor);
                 }
             });
         }

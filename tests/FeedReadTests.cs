@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +26,7 @@ namespace dummyReader.Tests
                     Assert.Equal("Dash", Ui.TeamTag(104, "name"));
                     Assert.Equal("B2", Ui.TeamTag(104, "seat"));
                     Assert.Equal("XBOX", Ui.TeamTag(104, "console"));
+                    Assert.Equal("Red Wolves", Ui.TeamTag(101, "teamName"));
 
                     Assert.Equal(6L, Ui.Scalar("SELECT COUNT(*) FROM score"));
                     Assert.Equal("Final 3-1", Ui.Score(1001));
@@ -108,16 +110,30 @@ namespace dummyReader.Tests
                 using (Feed feed = new Feed())
                 {
                     Ui.ResetDatabase();
-                    Ui.WriteSettings("FeedURL=" + feed.URL, "readXBOX=True");
+                    Ui.WriteSettings("FeedURL=" + feed.URL, "readXBOX=True", "hasSwiss=True");
                     feed.Stop();
                     FormMain form = Ui.Open();
 
                     Assert.DoesNotContain("Feed read successfully.", Ui.ReadNow(form));
                     Assert.Equal(0L, Ui.Scalar("SELECT COUNT(*) FROM team"));
 
+                    // A Swiss and a bracket match that can't be downloaded are skipped, not
+                    // written with the previous match's data.
                     feed.Start();
-                    Assert.EndsWith("Feed read successfully.", Ui.ReadNow(form));
+                    string swiss = feed.Read("sample/matches/1002"), bracket = feed.Read("sample/matches/2002");
+                    File.Delete(Path.Combine(feed.Root, "sample/matches/1002"));
+                    File.Delete(Path.Combine(feed.Root, "sample/matches/2002"));
+                    Assert.DoesNotContain("Feed read successfully.", Ui.ReadNow(form));
                     Assert.Equal(4L, Ui.Scalar("SELECT COUNT(*) FROM team"));
+                    Assert.Equal("Final 3-1", Ui.Score(1001));
+                    Assert.Null(Ui.Score(1002));
+                    Assert.Null(Ui.Score(2002));
+
+                    feed.Write("sample/matches/1002", swiss);
+                    feed.Write("sample/matches/2002", bracket);
+                    Assert.EndsWith("Feed read successfully.", Ui.ReadNow(form));
+                    Assert.Equal("Final 0-2", Ui.Score(1002));
+                    Assert.Equal("Pregame 0-0", Ui.Score(2002));
 
                     feed.Stop();
                     Assert.DoesNotContain("Feed read successfully.", Ui.ReadNow(form));
@@ -133,12 +149,14 @@ namespace dummyReader.Tests
                 using (Feed feed = new Feed())
                 {
                     Ui.ResetDatabase("North Hub", "South Hub");
+                    // Another content group holds a league with the same code.
+                    Ui.Sql("INSERT INTO league (code, name, hubID) SELECT 'PS4', 'PS4', ID FROM sr_users_hub WHERE hub_name = 'North Hub'");
                     Ui.WriteSettings("FeedURL=" + feed.URL, "readPS4=True", "contentGroup=South Hub", "useSeatAsTeamCode=True");
                     FormMain form = Ui.Open();
 
                     Assert.EndsWith("Feed read successfully.", Ui.ReadNow(form));
 
-                    Assert.Equal(Ui.Scalar("SELECT ID FROM sr_users_hub WHERE hub_name = 'South Hub'"), Ui.Scalar("SELECT hubID FROM league WHERE code = 'PS4'"));
+                    Assert.Equal(Ui.Scalar("SELECT ID FROM sr_users_hub WHERE hub_name = 'South Hub'"), Ui.Scalar("SELECT L.hubID FROM league L JOIN score S ON S.leagueID = L.ID WHERE S.datafeedID = 4001"));
                     Assert.Equal("C1", Ui.Scalar("SELECT code FROM team WHERE datafeedID = 201"));
                     // Has Swiss Rounds is off: only the brackets are read.
                     Assert.Null(Ui.Score(3001));
