@@ -33,7 +33,7 @@ namespace dummyReader.Tests
         public void CheckForUpdates_ReportsEachStateOfTheVersionsList()
         {
             string installer = Ui.Recorder("installer");
-            string list = Path.Combine(Path.GetTempPath(), "dummyReader.Tests", "versions.txt");
+            string list = Path.Combine(Ui.Folder, "versions.txt");
             Environment.SetEnvironmentVariable("CHECK_FOR_UPDATES_URL", list);
             try
             {

@@ -26,11 +26,15 @@ namespace dummyReader.Tests
         /// </summary>
         public static readonly string Product = typeof(FormMain).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
         public static readonly string Version = typeof(FormMain).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+        /// <summary>
+        /// The tests' own folder: settings, logs, recorders and versions list.
+        /// </summary>
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "dummyReader.Tests");
         private static readonly BlockingCollection<Action> m_queue = new BlockingCollection<Action>();
 
         static Ui()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "dummyReader.Tests"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
             Thread thread = new Thread(() => { foreach (Action a in m_queue.GetConsumingEnumerable()) a(); });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
@@ -156,7 +160,7 @@ namespace dummyReader.Tests
         /// </summary>
         public static string Recorder(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "dummyReader.Tests", "bin");
+            string dir = Path.Combine(Folder, "bin");
             string script = Path.Combine(dir, name);
             Directory.CreateDirectory(dir);
             File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> \"$0.called\"\n");
