@@ -35,7 +35,7 @@ namespace dummyReader
             public int id;
             public int wins;
             public int losses;
-            public int GA = 31;
+            public int GA;
             public int GP;
             public int GF;
             public int MB;
