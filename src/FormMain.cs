@@ -55,7 +55,7 @@ namespace dummyReader
             // The setter also redraws the clock. Example: 5 minutes gives 300 seconds, shown as
             // "5:00".
             clockSeconds = Globals.clockInterval * 60;
-            numericUpDownDatafeedInterval.Value = (decimal)Globals.clockInterval;
+            numericUpDownDatafeedInterval.Value = Globals.clockInterval;
             textBoxEventID.Text = Globals.eventID;
             checkBoxReadXBOX.Checked = Globals.readXBOX;
             checkBoxReadPS4.Checked = Globals.readPS4;
@@ -1691,9 +1691,9 @@ namespace dummyReader
                         m_dbCommand.ExecuteNonQuery();
                         // Averages are per game with two decimals, and "0.00" when no games have
                         // been played. Example: GF 7 over GP 3 gives "2.33".
-                        m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='GFA'", p.GP == 0 ? "0.00" : ((decimal)((decimal)p.GF / (decimal)p.GP)).ToString("0.00"), p.id);
+                        m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='GFA'", p.GP == 0 ? "0.00" : ((decimal)p.GF / p.GP).ToString("0.00"), p.id);
                         m_dbCommand.ExecuteNonQuery();
-                        m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='GAA'", p.GP == 0 ? "0.00" : ((decimal)((decimal)p.GA / (decimal)p.GP)).ToString("0.00"), p.id);
+                        m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='GAA'", p.GP == 0 ? "0.00" : ((decimal)p.GA / p.GP).ToString("0.00"), p.id);
                         m_dbCommand.ExecuteNonQuery();
                         m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='WL'", p.WL, p.id);
                         m_dbCommand.ExecuteNonQuery();
