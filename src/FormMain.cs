@@ -954,7 +954,6 @@ namespace dummyReader
                                 List<string> gameResults = new List<string>();
                                 for (int j = 0; j < 4; j++)
                                     gameResults.Add(string.Empty);
-                                matchround = 0;
                                 int hgoals = 0;
                                 int vgoals = 0;
 
@@ -1077,8 +1076,6 @@ namespace dummyReader
                                 {
                                     if (Globals.readMatchStats)
                                     {
-                                        int pos1 = 0;
-                                        int pos2 = 0;
                                         // Possession is averaged over all scored entries,
                                         // including the shootout entry, using integer division.
                                         // The v value is then derived as the complement. Example:
@@ -1086,7 +1083,7 @@ namespace dummyReader
                                         // matchround is at least 1 here, because the key only
                                         // exists after a scored entry. If h averages 0, v is set
                                         // to 0 as well.
-                                        if (playerStats.TryGetValue("hpossession", out pos2) && playerStats.TryGetValue("vpossession", out pos1))
+                                        if (playerStats.ContainsKey("hpossession") && playerStats.ContainsKey("vpossession"))
                                         {
                                             playerStats["hpossession"] = playerStats["hpossession"] / matchround;
                                             playerStats["vpossession"] = playerStats["hpossession"] == 0 ? 0 : 100 - playerStats["hpossession"];
@@ -1153,10 +1150,8 @@ namespace dummyReader
                                         // strip out shootout wins
                                         int shootout1 = hscore - hgoals;
                                         int shootout2 = vscore - vgoals;
-                                        int totalScore1 = hscore - shootout1;
-                                        int totalScore2 = vscore - shootout2;
-                                        v = string.Format("{0}({1})", totalScore2, shootout2);
-                                        h = string.Format("{0}({1})", totalScore1, shootout1);
+                                        v = string.Format("{0}({1})", vgoals, shootout2);
+                                        h = string.Format("{0}({1})", hgoals, shootout1);
                                     }
 
                                     m_dbCommand.CommandText = string.Format("UPDATE score SET gamestate='{0}', vscore='{1}', hscore='{2}' WHERE ID={3}",
@@ -1199,10 +1194,8 @@ namespace dummyReader
                                         // strip out shootout wins
                                         int shootout1 = hscore - hgoals;
                                         int shootout2 = vscore - vgoals;
-                                        int totalScore1 = hscore - shootout1;
-                                        int totalScore2 = vscore - shootout2;
-                                        h = string.Format("{0}({1})", totalScore1, shootout1);
-                                        v = string.Format("{0}({1})", totalScore2, shootout2);
+                                        h = string.Format("{0}({1})", hgoals, shootout1);
+                                        v = string.Format("{0}({1})", vgoals, shootout2);
                                     }
                                     // Placeholder {8} is the status text, out of order in the
                                     // argument list. vteamID and hteamID take Player.id, which
@@ -1367,7 +1360,6 @@ namespace dummyReader
                                 List<string> gameResults = new List<string>();
                                 for (int j = 0; j < 4; j++)
                                     gameResults.Add(string.Empty);
-                                matchround = 0;
                                 int hgoals = 0;
                                 int vgoals = 0;
 
@@ -1473,9 +1465,7 @@ namespace dummyReader
                                 {
                                     if (Globals.readMatchStats)
                                     {
-                                        int pos1 = 0;
-                                        int pos2 = 0;
-                                        if (playerStats.TryGetValue("hpossession", out pos2) && playerStats.TryGetValue("vpossession", out pos1))
+                                        if (playerStats.ContainsKey("hpossession") && playerStats.ContainsKey("vpossession"))
                                         {
                                             playerStats["hpossession"] = playerStats["hpossession"] / matchround;
                                             playerStats["vpossession"] = playerStats["hpossession"] == 0 ? 0 : 100 - playerStats["hpossession"];
@@ -1542,10 +1532,8 @@ namespace dummyReader
                                         // strip out shootout wins
                                         int shootout1 = hscore - hgoals;
                                         int shootout2 = vscore - vgoals;
-                                        int totalScore1 = hscore - shootout1;
-                                        int totalScore2 = vscore - shootout2;
-                                        v = string.Format("{0}({1})", totalScore2, shootout2);
-                                        h = string.Format("{0}({1})", totalScore1, shootout1);
+                                        v = string.Format("{0}({1})", vgoals, shootout2);
+                                        h = string.Format("{0}({1})", hgoals, shootout1);
                                     }
 
                                     m_dbCommand.CommandText = string.Format("UPDATE score SET gamestate='{0}', vscore='{1}', hscore='{2}' WHERE ID={3}",
@@ -1585,10 +1573,8 @@ namespace dummyReader
                                         // strip out shootout wins
                                         int shootout1 = hscore - hgoals;
                                         int shootout2 = vscore - vgoals;
-                                        int totalScore1 = hscore - shootout1;
-                                        int totalScore2 = vscore - shootout2;
-                                        h = string.Format("{0}({1})", totalScore1, shootout1);
-                                        v = string.Format("{0}({1})", totalScore2, shootout2);
+                                        h = string.Format("{0}({1})", hgoals, shootout1);
+                                        v = string.Format("{0}({1})", vgoals, shootout2);
                                     }
                                     m_dbCommand.CommandText = string.Format("INSERT INTO score (leagueID, vteamID, hteamID, gamestate, vscore, hscore, status, datafeedID, sourceID, output) VALUES ({0}, {1}, {2}, '{3}', '{4}', '{5}', '{8}', {6}, {7}, 1)",
                                         leagueID, players[vplayerid].id, players[hplayerid].id, gamestate, v, h, matchid, m_dataSourceID, "Bracket Round " + round.ToString());
@@ -1911,7 +1897,6 @@ namespace dummyReader
             {
 
             string json = string.Empty;
-            string url = string.Empty;
 
                 foreach (string l in leagues)
                 {
