@@ -989,14 +989,14 @@ namespace dummyReader
                                     {
                                         if (result["resultTeamOne"].Type != JTokenType.Null && result["resultTeamTwo"].Type != JTokenType.Null)
                                         {
-                                            int vgame = (int)result["resultTeamOne"];
-                                            int hgame = (int)result["resultTeamTwo"];
+                                            int hgame = (int)result["resultTeamOne"];
+                                            int vgame = (int)result["resultTeamTwo"];
                                             if (matchround < 2)
                                             {
-                                                hgoals += vgame;
-                                                vgoals += hgame;
+                                                hgoals += hgame;
+                                                vgoals += vgame;
                                             }
-                                            gameResults[matchround] = string.Format("{0}-{1}", vgame, hgame);
+                                            gameResults[matchround] = string.Format("{0}-{1}", hgame, vgame);
                                             // The first scored game starts each stat with Add, and
                                             // later games only add to stats already started. A
                                             // stat that is null in the first game is therefore
@@ -1382,14 +1382,14 @@ namespace dummyReader
                                     {
                                         if (result["resultTeamOne"].Type != JTokenType.Null && result["resultTeamTwo"].Type != JTokenType.Null)
                                         {
-                                            int vgame = (int)result["resultTeamOne"];
-                                            int hgame = (int)result["resultTeamTwo"];
+                                            int hgame = (int)result["resultTeamOne"];
+                                            int vgame = (int)result["resultTeamTwo"];
                                             if (matchround < 2)
                                             {
-                                                hgoals += vgame;
-                                                vgoals += hgame;
+                                                hgoals += hgame;
+                                                vgoals += vgame;
                                             }
-                                            gameResults[matchround] = string.Format("{0}-{1}", vgame, hgame);
+                                            gameResults[matchround] = string.Format("{0}-{1}", hgame, vgame);
                                             if (Globals.readMatchStats)
                                             {
                                                 if (result["shotsTeamOne"].Type != JTokenType.Null)
