@@ -870,13 +870,13 @@ namespace dummyReader
                     if (json.Length == 0)
                         return;
 
-                    JObject j1 = JObject.Parse(json);
-                    JArray ja1 = (JArray)j1["rounds"];
+                    JObject roundsJSON = JObject.Parse(json);
+                    JArray rounds = (JArray)roundsJSON["rounds"];
 
                     // Swiss round numbers come from array order, starting at 1. They are used both
                     // in the status text and in the round tag.
                     round = 1;
-                    foreach (JObject r in ja1)
+                    foreach (JObject r in rounds)
                     {
                         foreach (JObject match in (JArray)r["matches"])
                         {
@@ -931,16 +931,16 @@ namespace dummyReader
                                         continue;
                                     }
                                 }
-                                JObject j2 = JObject.Parse(json);
+                                JObject matchJSON = JObject.Parse(json);
                                 // Matches without both players assigned are skipped, and nothing
                                 // is written for them.
-                                if (j2["player_one_id"].Type == JTokenType.Null || j2["player_two_id"].Type == JTokenType.Null)
+                                if (matchJSON["player_one_id"].Type == JTokenType.Null || matchJSON["player_two_id"].Type == JTokenType.Null)
                                     continue;
 
                                 // player_one is treated as the h side and player_two as the v side
                                 // throughout.
-                                int hplayerid = (int)j2["player_one_id"];
-                                int vplayerid = (int)j2["player_two_id"];
+                                int hplayerid = (int)matchJSON["player_one_id"];
+                                int vplayerid = (int)matchJSON["player_two_id"];
                                 if (!players.ContainsKey(hplayerid) || !players.ContainsKey(vplayerid))
                                     continue;
                                   
@@ -960,14 +960,14 @@ namespace dummyReader
                                 // A match counts as Final only when both the winner score and the
                                 // winner id are present. Otherwise it is stored as Pregame, with
                                 // 0-0 and no game results.
-                                if (j2["score_winner"] != null && j2["player_winner_id"] != null && j2["score_winner"].Type != JTokenType.Null && j2["player_winner_id"].Type != JTokenType.Null)
+                                if (matchJSON["score_winner"] != null && matchJSON["player_winner_id"] != null && matchJSON["score_winner"].Type != JTokenType.Null && matchJSON["player_winner_id"].Type != JTokenType.Null)
                                 {
                                     gamestate = "Final";
-                                    int winner = (int)j2["score_winner"];
-                                    int loser = (int)j2["score_loser"];
+                                    int winner = (int)matchJSON["score_winner"];
+                                    int loser = (int)matchJSON["score_loser"];
                                     // The feed gives winner and loser scores, so they are mapped
                                     // onto h and v by comparing the winner id with player one.
-                                    if ((int)j2["player_winner_id"] == hplayerid)
+                                    if ((int)matchJSON["player_winner_id"] == hplayerid)
                                     {
                                         hscore = winner;
                                         vscore = loser;
@@ -985,7 +985,7 @@ namespace dummyReader
                                     // 2-1, 1-1 and 4-3 give hgoals 3, vgoals 2, game1 "2-1", game2
                                     // "1-1" and pk "4-3". Entries with a null result are skipped
                                     // and do not advance matchround.
-                                    foreach (JObject result in (JArray)j2["scores"])
+                                    foreach (JObject result in (JArray)matchJSON["scores"])
                                     {
                                         if (result["resultTeamOne"].Type != JTokenType.Null && result["resultTeamTwo"].Type != JTokenType.Null)
                                         {
@@ -1272,11 +1272,11 @@ namespace dummyReader
                 }
                 if (json.Length > 0)
                 {
-                    JObject j1 = JObject.Parse(json);
-                    JArray ja1 = (JArray)j1["rounds"];
+                    JObject roundsJSON = JObject.Parse(json);
+                    JArray rounds = (JArray)roundsJSON["rounds"];
 
                     round = 1;
-                    foreach (JObject r in ja1)
+                    foreach (JObject r in rounds)
                     {
                         foreach (JObject match in (JArray)r["matches"])
                         {
@@ -1341,12 +1341,12 @@ namespace dummyReader
                                     }
                                 }
                                 // Same player checks and h/v mapping as in the Swiss section.
-                                JObject j2 = JObject.Parse(json);
-                                if (j2["player_one_id"].Type == JTokenType.Null || j2["player_two_id"].Type == JTokenType.Null)
+                                JObject matchJSON = JObject.Parse(json);
+                                if (matchJSON["player_one_id"].Type == JTokenType.Null || matchJSON["player_two_id"].Type == JTokenType.Null)
                                     continue;
 
-                                int hplayerid = (int)j2["player_one_id"];
-                                int vplayerid = (int)j2["player_two_id"];
+                                int hplayerid = (int)matchJSON["player_one_id"];
+                                int vplayerid = (int)matchJSON["player_two_id"];
                                 if (!players.ContainsKey(hplayerid) || !players.ContainsKey(vplayerid))
                                     continue;
 
@@ -1363,12 +1363,12 @@ namespace dummyReader
                                 int hgoals = 0;
                                 int vgoals = 0;
 
-                                if (j2["score_winner"] != null && j2["player_winner_id"] != null && j2["score_winner"].Type != JTokenType.Null && j2["player_winner_id"].Type != JTokenType.Null)
+                                if (matchJSON["score_winner"] != null && matchJSON["player_winner_id"] != null && matchJSON["score_winner"].Type != JTokenType.Null && matchJSON["player_winner_id"].Type != JTokenType.Null)
                                 {
                                     gamestate = "Final";
-                                    int winner = (int)j2["score_winner"];
-                                    int loser = (int)j2["score_loser"];
-                                    if ((int)j2["player_winner_id"] == hplayerid)
+                                    int winner = (int)matchJSON["score_winner"];
+                                    int loser = (int)matchJSON["score_loser"];
+                                    if ((int)matchJSON["player_winner_id"] == hplayerid)
                                     {
                                         hscore = winner;
                                         vscore = loser;
@@ -1378,7 +1378,7 @@ namespace dummyReader
                                         hscore = loser;
                                         vscore = winner;
                                     }
-                                    foreach (JObject result in (JArray)j2["scores"])
+                                    foreach (JObject result in (JArray)matchJSON["scores"])
                                     {
                                         if (result["resultTeamOne"].Type != JTokenType.Null && result["resultTeamTwo"].Type != JTokenType.Null)
                                         {
@@ -1640,7 +1640,7 @@ namespace dummyReader
                     // their team tags updated. Tags of the other players keep their last values.
                     if (p.dirty)
                     {
-                        string r = string.Empty;
+                        string swissStatus = string.Empty;
                         int wins = 0;
                         int losses = 0;
                         for (int j = 0; j < p.WL.Length; j++)
@@ -1658,9 +1658,9 @@ namespace dummyReader
                         // swissStatus stays blank below four wins and below four losses. When both
                         // counts reach four or more, "advanced" wins because it is set last.
                         if (losses >= 4)
-                            r = "eliminated";
+                            swissStatus = "eliminated";
                         if (wins >= 4)
-                            r = "advanced";
+                            swissStatus = "advanced";
 
                         // calculate team tags to see
                         p.wins += wins;
@@ -1692,7 +1692,7 @@ namespace dummyReader
                         m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='losses'", p.losses.ToString(), p.id);
                         m_dbCommand.ExecuteNonQuery();
 
-                        m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='swissStatus'", r, p.id);
+                        m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='swissStatus'", swissStatus, p.id);
                         m_dbCommand.ExecuteNonQuery();
 
                         m_dbCommand.CommandText = string.Format("UPDATE team_tag SET `value`='{0}' WHERE teamID={1} AND `key`='MB'", p.MB, p.id);
@@ -1898,11 +1898,11 @@ namespace dummyReader
 
             string json = string.Empty;
 
-                foreach (string l in leagues)
+                foreach (string league in leagues)
                 {
                     int leagueID = 0;
 
-                    m_dbCommand.CommandText = string.Format("SELECT ID FROM league WHERE code='{0}'{1}", l, hubClause);
+                    m_dbCommand.CommandText = string.Format("SELECT ID FROM league WHERE code='{0}'{1}", league, hubClause);
                     MySqlDataReader rdr = m_dbCommand.ExecuteReader();
                     if (rdr.HasRows)
                     {
