@@ -130,7 +130,7 @@ namespace dummyReader
             this.buttonPlayPause = new System.Windows.Forms.Button();
             this.imageListControls = new System.Windows.Forms.ImageList(this.components);
             this.textBoxClock = new System.Windows.Forms.TextBox();
-            this.tabPageDatefeed = new System.Windows.Forms.TabPage();
+            this.tabPageDatafeed = new System.Windows.Forms.TabPage();
             this.gridRoundNames = new System.Windows.Forms.DataGridView();
             this.checkBoxHasSwiss = new System.Windows.Forms.CheckBox();
             this.checkBoxUseSeatAsTeamCode = new System.Windows.Forms.CheckBox();
@@ -188,7 +188,7 @@ namespace dummyReader
             this.tabPageRun.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox4.SuspendLayout();
-            this.tabPageDatefeed.SuspendLayout();
+            this.tabPageDatafeed.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridRoundNames)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownDatafeedInterval)).BeginInit();
             this.tabPageChameleon.SuspendLayout();
@@ -203,7 +203,7 @@ namespace dummyReader
             // tabControl
             // 
             this.tabControl.Controls.Add(this.tabPageRun);
-            this.tabControl.Controls.Add(this.tabPageDatefeed);
+            this.tabControl.Controls.Add(this.tabPageDatafeed);
             this.tabControl.Controls.Add(this.tabPageChameleon);
             this.tabControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.tabControl.Location = new System.Drawing.Point(0, 24);
@@ -305,28 +305,28 @@ namespace dummyReader
             this.textBoxClock.TabStop = false;
             this.textBoxClock.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // tabPageDatefeed
+            // tabPageDatafeed
             // 
-            this.tabPageDatefeed.Controls.Add(this.label5);
-            this.tabPageDatefeed.Controls.Add(this.gridRoundNames);
-            this.tabPageDatefeed.Controls.Add(this.checkBoxHasSwiss);
-            this.tabPageDatefeed.Controls.Add(this.checkBoxUseSeatAsTeamCode);
-            this.tabPageDatefeed.Controls.Add(this.checkBoxReadMatchStats);
-            this.tabPageDatefeed.Controls.Add(this.checkBoxReadPS4);
-            this.tabPageDatefeed.Controls.Add(this.label15);
-            this.tabPageDatefeed.Controls.Add(this.checkBoxReadXBOX);
-            this.tabPageDatefeed.Controls.Add(this.numericUpDownDatafeedInterval);
-            this.tabPageDatefeed.Controls.Add(this.textBoxEventID);
-            this.tabPageDatefeed.Controls.Add(this.label16);
-            this.tabPageDatefeed.Controls.Add(this.label1);
-            this.tabPageDatefeed.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.tabPageDatefeed.Location = new System.Drawing.Point(4, 33);
-            this.tabPageDatefeed.Name = "tabPageDatefeed";
-            this.tabPageDatefeed.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageDatefeed.Size = new System.Drawing.Size(498, 308);
-            this.tabPageDatefeed.TabIndex = 3;
-            this.tabPageDatefeed.Text = "Datafeed";
-            this.tabPageDatefeed.UseVisualStyleBackColor = true;
+            this.tabPageDatafeed.Controls.Add(this.label5);
+            this.tabPageDatafeed.Controls.Add(this.gridRoundNames);
+            this.tabPageDatafeed.Controls.Add(this.checkBoxHasSwiss);
+            this.tabPageDatafeed.Controls.Add(this.checkBoxUseSeatAsTeamCode);
+            this.tabPageDatafeed.Controls.Add(this.checkBoxReadMatchStats);
+            this.tabPageDatafeed.Controls.Add(this.checkBoxReadPS4);
+            this.tabPageDatafeed.Controls.Add(this.label15);
+            this.tabPageDatafeed.Controls.Add(this.checkBoxReadXBOX);
+            this.tabPageDatafeed.Controls.Add(this.numericUpDownDatafeedInterval);
+            this.tabPageDatafeed.Controls.Add(this.textBoxEventID);
+            this.tabPageDatafeed.Controls.Add(this.label16);
+            this.tabPageDatafeed.Controls.Add(this.label1);
+            this.tabPageDatafeed.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tabPageDatafeed.Location = new System.Drawing.Point(4, 33);
+            this.tabPageDatafeed.Name = "tabPageDatafeed";
+            this.tabPageDatafeed.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageDatafeed.Size = new System.Drawing.Size(498, 308);
+            this.tabPageDatafeed.TabIndex = 3;
+            this.tabPageDatafeed.Text = "Datafeed";
+            this.tabPageDatafeed.UseVisualStyleBackColor = true;
             // 
             // gridRoundNames
             // 
@@ -872,8 +872,8 @@ namespace dummyReader
             this.groupBox2.PerformLayout();
             this.groupBox4.ResumeLayout(false);
             this.groupBox4.PerformLayout();
-            this.tabPageDatefeed.ResumeLayout(false);
-            this.tabPageDatefeed.PerformLayout();
+            this.tabPageDatafeed.ResumeLayout(false);
+            this.tabPageDatafeed.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridRoundNames)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownDatafeedInterval)).EndInit();
             this.tabPageChameleon.ResumeLayout(false);
@@ -954,7 +954,7 @@ namespace dummyReader
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.CheckBox checkBoxReadMatchStats;
         private System.Windows.Forms.Button buttonAuditScores;
-        private System.Windows.Forms.TabPage tabPageDatefeed;
+        private System.Windows.Forms.TabPage tabPageDatafeed;
         private System.Windows.Forms.ComboBox comboBoxContentGroup;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.CheckBox checkBoxUseSeatAsTeamCode;
